@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using MathWorks.MATLAB.NET.Arrays;
 
 namespace Example
@@ -6,7 +7,7 @@ namespace Example
   /// <summary>
   /// Shows the libraries together on a waveform of its own: 200 samples at 1000 Hz, columns A to D,
   /// a 50 Hz part of amplitude 1 (voltage) and 0.5 (current), a third harmonic, and a decaying DC
-  /// offset in the current.
+  /// offset in the current; then has MakeReplay write a replay into a new temporary folder.
   /// </summary>
   class Program
   {
@@ -38,6 +39,11 @@ namespace Example
       object[] calteNix = new CalteNix.Analytic().AustinG7(2, voltage, current, Fs, "No Model");
       Console.WriteLine("CalteNix 'No Model': FIT1(A, t = 0) {0:F4}, FIT2(A, t = 0) {1:F4}",
                         ((double[,])calteNix[0])[0, 0], ((double[,])calteNix[1])[0, 0]);
+
+      // MakeReplay writes into the current directory: a new temporary folder.
+      Environment.CurrentDirectory = Directory.CreateTempSubdirectory("replay").FullName;
+      new MakeReplay.Analytic().MakeReplay(new MWArray("With Model"));
+      Console.WriteLine("MakeReplay 'With Model': {0}, {1}", Path.GetFullPath("replay.cfg"), Path.GetFullPath("replay.dat"));
     }
   }
 }
