@@ -7,7 +7,7 @@ namespace Example
   /// <summary>
   /// Shows the libraries together on a waveform of its own: 200 samples at 1000 Hz, columns A to D,
   /// a 50 Hz part of amplitude 1 (voltage) and 0.5 (current), a third harmonic, and a decaying DC
-  /// offset in the current; then has MakeReplay write a replay into a new temporary folder.
+  /// offset in the current; takes their harmonics, then has MakeReplay write a replay into a new temporary folder.
   /// </summary>
   class Program
   {
@@ -39,6 +39,14 @@ namespace Example
       object[] calteNix = new CalteNix.Analytic().AustinG7(2, voltage, current, Fs, "No Model");
       Console.WriteLine("CalteNix 'No Model': FIT1(A, t = 0) {0:F4}, FIT2(A, t = 0) {1:F4}",
                         ((double[,])calteNix[0])[0, 0], ((double[,])calteNix[1])[0, 0]);
+
+      object[] harmonics = (object[])new CallaLio_G5_HarmonicsNative.Analytic().AustinG5_Harmonics(voltage, current, Fs,
+                                                                                                   "With Model");
+      double[,] vh = (double[,])harmonics[0];
+      double[,] ih = (double[,])harmonics[1];
+      Console.WriteLine("CallaLio_G5_HarmonicsNative 'With Model': orders 1 to {0}; column A 50 Hz, 150 Hz: "
+                        + "voltage {1:F4}, {2:F4} (1.0000, 0.1000); current {3:F4}, {4:F4} (0.5000, 0.0500)",
+                        vh.GetLength(0), vh[0, 0], vh[2, 0], ih[0, 0], ih[2, 0]);
 
       // MakeReplay writes into the current directory: a new temporary folder.
       Environment.CurrentDirectory = Directory.CreateTempSubdirectory("replay").FullName;
