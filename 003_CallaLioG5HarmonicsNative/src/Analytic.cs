@@ -34,14 +34,14 @@ namespace CallaLio_G5_HarmonicsNative
 
                     string ctfFilePath= assembly.Location;
 
-                    int lastDelimeter= ctfFilePath.LastIndexOf("/");
+                    int lastDelimiter= ctfFilePath.LastIndexOf("/");
 
-                    if (lastDelimeter == -1)
+                    if (lastDelimiter == -1)
                     {
-                        lastDelimeter= ctfFilePath.LastIndexOf(@"\");
+                        lastDelimiter= ctfFilePath.LastIndexOf(@"\");
                     }
 
-                    ctfFilePath= ctfFilePath.Remove(lastDelimeter, (ctfFilePath.Length - lastDelimeter));
+                    ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 
                     string ctfFileName = "CallaLio_G5_Harmonics.ctf";
 
